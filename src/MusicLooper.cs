@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class MusicLooper : MonoBehaviour
@@ -8,7 +7,7 @@ public class MusicLooper : MonoBehaviour
 	public virtual void Awake()
 	{
 		// Keeps one music object across scenes; the later duplicate destroys itself.
-		if (Extensions.get_length(GameObject.FindGameObjectsWithTag("Music")) > 1)
+		if (GameObject.FindGameObjectsWithTag("Music").Length > 1)
 		{
 			UnityEngine.Object.Destroy(gameObject);
 		}

@@ -1,6 +1,5 @@
 using System.Collections;
 using System;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]

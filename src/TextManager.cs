@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -20,6 +19,6 @@ public class TextManager : MonoBehaviour
 	public virtual void Update()
 	{
 		levelscore.text = Globals.score.ToString();
-		endscore.text = RuntimeServices.op_Addition("Score: ", Globals.score.ToString());
+		endscore.text = "Score: " + Globals.score.ToString();
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine, its UI and the UnityScript runtime: only the members the scripts and the host call.
+// Stand-in for the Unity engine and its UI: only the members the scripts and the host call.
 // Engine holds the loaded scene's objects and runs Awake, Start, Update and the coroutines frame by frame;
 // nothing is drawn or heard.
 using System;
@@ -259,21 +259,5 @@ namespace UnityEngine.UI
 	public class Text : Component
 	{
 		public string text;
-	}
-}
-
-namespace Boo.Lang.Runtime
-{
-	public static class RuntimeServices
-	{
-		public static string op_Addition(string a, string b) => a + b;
-	}
-}
-
-namespace UnityScript.Lang
-{
-	public static class Extensions
-	{
-		public static int get_length(Array array) => array.Length;
 	}
 }
