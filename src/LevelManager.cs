@@ -84,7 +84,7 @@ public class LevelManager : MonoBehaviour
 
 	public virtual IEnumerator LevelPassed()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		AdmobAd.Instance().LoadInterstitialAd();
 		PassText.SetActive(true);
 		Paper.SetActive(true);
@@ -123,7 +123,7 @@ public class LevelManager : MonoBehaviour
 
 	public virtual IEnumerator LevelFailed()
 	{
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1f);
 		AdmobAd.Instance().LoadInterstitialAd();
 		FailText.SetActive(true);
 		Paper.SetActive(true);

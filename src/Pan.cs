@@ -10,18 +10,16 @@ public class Pan : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		Vector3 pointA = transform.position;
-		yield return StartCoroutine(MoveObject(transform, pointA, pointB, (float)5));
+		yield return StartCoroutine(MoveObject(transform, pointA, pointB, 5f));
 	}
 
 	public virtual IEnumerator MoveObject(Transform thisTransform, Vector3 startPos, Vector3 endPos, float time)
 	{
-		float ab = 1;
 		float i = 0;
-		// Fraction of the path per second, e.g. panspeed 1 over time 5 gives 0.1, so ten seconds;
-		// panspeed 4 gives two and a half.
-		float rate = Globals.panspeed / time / 2;
 		while (i < 1)
 		{
+			// Fraction of the path per second, e.g. panspeed 1 over time 5 gives 0.1, so ten seconds;
+			// panspeed 4 gives two and a half.
 			// Reads panspeed each frame so a tap mid-move speeds up the remaining travel.
 			i += Time.deltaTime * Globals.panspeed / time / 2;
 			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
@@ -31,7 +29,7 @@ public class Pan : MonoBehaviour
 		{
 			// Marks the pan finished and restores normal speed for the next move.
 			Globals.panover = 1;
-			Globals.panspeed = (int)ab;
+			Globals.panspeed = 1;
 		}
 	}
 	
