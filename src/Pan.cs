@@ -32,8 +32,4 @@ public class Pan : MonoBehaviour
 			Globals.panspeed = 1;
 		}
 	}
-	
-	public void Main()
-	{
-	}
 }
